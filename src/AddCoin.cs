@@ -31,9 +31,8 @@ public class AddCoin : MonoBehaviour
             CoinSound.GetComponent<AudioSource>().Play();
            
             AddToCoins.GetCoinAmount();
-            // Adds 5 to 9 to the amount read in Start and saves it as "Coins". 40 becomes 45 to
-            // 49.
-            Money = Money + Random.Range(5, 10);
+            // Adds 5 to 9 to the balance just read and saves it as "Coins". 40 becomes 45 to 49.
+            Money = AddToCoins.CoinsAmount + Random.Range(5, 10);
             PlayerPrefs.SetInt("Coins", Money);
             Spawner1.GetComponent<ScoreScript>().Moneytext.text = Money.ToString();
            

@@ -105,7 +105,7 @@ public class DropChance : MonoBehaviour {
 	}
 	void MapLoot () {
 		text.GetComponent<Text> ().text = "NEW MAP!!!";
-		Car.SetActive (true);
+		Map.SetActive (true);
 
 
 		AddToCoins.GetForest();

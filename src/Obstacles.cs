@@ -25,6 +25,7 @@ public class Obstacles : MonoBehaviour
     private bool puddlestarted;
     public GameObject Puddlez;
     private bool coinstarted;
+    private bool enemystarted;
 
     void Start()
     {
@@ -139,6 +140,10 @@ public class Obstacles : MonoBehaviour
             {
                 SpawnPuddle();
             }
+            while (!enemystarted)
+            {
+                SpawnEnemy();
+            }
             
         }
 
@@ -196,6 +201,7 @@ public class Obstacles : MonoBehaviour
 
     void SpawnEnemy()
     {
+        enemystarted = true;
         enemyz = Instantiate(enemy);
         // EnemyAI looks up this name.
         enemyz.name = "Heisenberg";

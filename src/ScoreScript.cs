@@ -56,14 +56,14 @@ public class ScoreScript : MonoBehaviour
             score++;
         }
 
-        // The shown best lags one tick. With score 12 and saved 11, it saves 12 but shows 11.
-        savedscore = PlayerPrefs.GetInt("savedscore");
-
         if (score > savedscore)
         {
             if (PlayerPrefs.GetInt("savedscore") < score)
            PlayerPrefs.SetInt("savedscore", score);
         }
+
+        // Shows the best as saved: with score 12 and saved 11, it saves 12 and shows 12.
+        savedscore = PlayerPrefs.GetInt("savedscore");
 
         Money = AddToCoins.CoinsAmount;
 

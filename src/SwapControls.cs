@@ -9,6 +9,7 @@ public class SwapControls : MonoBehaviour {
 
 	void Start () {
 		RedC = GameObject.Find ("RedCarsV2");
+		PlayerPrefsCheck ();
 		}
 	
 /// <summary>
