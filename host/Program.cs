@@ -138,7 +138,7 @@ public static class Program
 
     static void Game(bool village)
     {
-        GameObject gameOver = Set(Make("GameOver", new Text { text = "GAME OVER" }), active: false);
+        GameObject gameOver = Set(Make("GameOver", new Text { text = "GAME OVER" }, new LevelManager()), active: false);
         Text score = new Text(), money = new Text();
         GameObject ui = Set(Make("UI"), active: false);
         Set(Make("ScoreText", score), parent: ui);

@@ -154,15 +154,14 @@ namespace UnityEngine
             Now = 0;
         }
 
-        /// <summary>One frame. The start's taps, presses and contacts come as events, after Start and before Update.</summary>
+        /// <summary>One frame. The start's presses and contacts come as events, before Update.</summary>
         public static void Step(float deltaTime, Action events = null)
         {
             Time.deltaTime = deltaTime;
             Now += deltaTime;
-            Wake();
-            foreach (MonoBehaviour b in Live()) if (!b.started && On(b)) { b.started = true; Send(b, "Start"); }
+            Begin();
             events?.Invoke();
-            Wake();
+            Begin();
             foreach (MonoBehaviour b in Live()) if (b.started && On(b)) Send(b, "Update");
             foreach (Timer t in Timers.Where(t => t.due <= Now + 1e-4).ToList())
             {
@@ -186,6 +185,12 @@ namespace UnityEngine
         static bool On(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
 
         static List<MonoBehaviour> Live() => Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+
+        static void Begin()
+        {
+            Wake();
+            foreach (MonoBehaviour b in Live()) if (!b.started && On(b)) { b.started = true; Send(b, "Start"); }
+        }
 
         // Awake for each behaviour whose object is active for the first time; OnEnable for each that
         // became enabled and active since it was last seen.
