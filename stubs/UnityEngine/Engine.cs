@@ -177,7 +177,6 @@ namespace UnityEngine
                 else if (o is Component c && c.gameObject.components.Remove(c)) Timers.RemoveAll(t => t.owner == c);
             }
             Doomed.Clear();
-            Wake();
             Input.Clear();
             if (Pending != null) LoadPending();
         }
@@ -223,9 +222,9 @@ namespace UnityEngine
 
         static void Remove(GameObject g)
         {
-            Unlist(g);
-            Timers.RemoveAll(t => t.owner.gameObject == g);
             foreach (Transform c in g.transform.children) Remove(c.gameObject);
+            Objects.Remove(g);
+            Timers.RemoveAll(t => t.owner.gameObject == g);
         }
 
         /// <summary>A contact from the physics stand-in: each side hears of the other.</summary>
