@@ -4,7 +4,6 @@ public class MoveObst : MonoBehaviour
 {
     public float speed = 0.5f;
     public float DontGo = 1f;
-    private Vector3 obstpos;
     private GameObject mapa;
 
 
@@ -20,10 +19,9 @@ public class MoveObst : MonoBehaviour
 
         if (DontGo != 0) 
         {
-            obstpos = new Vector3(-speed, 0, 0);
             // Moves with last frame's speed, since setspeed runs after the move. The first frame
             // uses 0.5.
-            transform.Translate(obstpos.x, 0, 0, Space.Self);
+            transform.Translate(-speed, 0, 0, Space.Self);
            
             setspeed();
         }
@@ -39,10 +37,7 @@ public class MoveObst : MonoBehaviour
         if (DontGo != 0)
         {
             // The obstacle copies BasicMap's per-frame speed so it scrolls with the road.
-            GameObject CheckSpeed = GameObject.Find("BasicMap");
-
-            MoveMap isit = CheckSpeed.GetComponent<MoveMap>();
-            speed = isit.speed;
+            speed = GameObject.Find("BasicMap").GetComponent<MoveMap>().speed;
         }
         
     }

@@ -66,7 +66,7 @@ public class Obstacles : MonoBehaviour
             exclam.SetActive(true);
             yield return new WaitForSeconds(Random.Range(1, 2));
             exclam.SetActive(false);
-            GameObject banana = Instantiate(TheRocketOne, rocketzpos, Quaternion.Euler(0, 0, 0)) as GameObject;
+            Instantiate(TheRocketOne, rocketzpos, Quaternion.identity);
         }
 
     }
@@ -78,7 +78,7 @@ public class Obstacles : MonoBehaviour
         {
        
             yield return new WaitForSeconds(Random.Range(1, 2));
-            GameObject Puddle = Instantiate(Puddlez, puddlezpos, Quaternion.Euler(new Vector3(-90, 0, 0))) as GameObject;
+            Instantiate(Puddlez, puddlezpos, Quaternion.Euler(new Vector3(-90, 0, 0)));
         }
 
     }
