@@ -7,7 +7,7 @@ public class DonutRoll : MonoBehaviour
     public bool checker2;
     public float xpos;
     private GameObject Car;
-    private bool CheckCar1;
+    private bool CarCheck;
     void Start()
     {
         FromMenu = GameObject.Find("Main Camera");
@@ -21,13 +21,13 @@ public class DonutRoll : MonoBehaviour
     void Update()
     {
         // Needs an Addforce on this same object.
-        CheckCar1 = GetComponent<Addforce>().CarCheck;
+        CarCheck = GetComponent<Addforce>().CarCheck;
 
         checker2 = FromMenu.GetComponent<MenuClick>().checker;
 
         // Before a crash it follows only while behind the car's x. After a crash it keeps
         // advancing.
-        if (checker2 == false && CheckCar1 == false)
+        if (checker2 == false && CarCheck == false)
         {
 
             if (xpos < Car.transform.position.x)
@@ -40,7 +40,7 @@ public class DonutRoll : MonoBehaviour
 
         }
 
-        if (checker2 == false && CheckCar1 == true)
+        if (checker2 == false && CarCheck == true)
         {
             SetToPlayer();
         }

@@ -4,7 +4,7 @@ public class MoveMap : MonoBehaviour
 {
     public float speed = 0.1f;
     public float dontGo = 1f;
-    GameObject thisIs;
+    GameObject mapa;
     private GameObject Spawner;
     public GameObject text;
     public GameObject speedButt;
@@ -15,7 +15,7 @@ public class MoveMap : MonoBehaviour
 
         if (dontGo != 0)
         {
-          thisIs =  GameObject.Find("BasicMap");
+          mapa =  GameObject.Find("BasicMap");
         }
 
         

@@ -8,8 +8,8 @@ public class Swapper : MonoBehaviour
     public GameObject swapped;
     GameObject Instantiated;
     float distance;
-    GameObject moving;
-    GameObject thisone;
+    GameObject mapa;
+    GameObject mapa2;
     GameObject Temp;
     GameObject EndP;
     float Test;
@@ -19,8 +19,8 @@ public class Swapper : MonoBehaviour
 
     void Start()
     {
-        thisone = GameObject.Find("BasicMap(Clone)");
-        moving = GameObject.Find("BasicMap");
+        mapa2 = GameObject.Find("BasicMap(Clone)");
+        mapa = GameObject.Find("BasicMap");
         Temp = GameObject.Find("SpeedTemp");
 
         this.gameObject.SetActive(true);
@@ -29,8 +29,8 @@ public class Swapper : MonoBehaviour
     void Update()
     {
         // Passes the stop flag on to the clone found in Start.
-        if (moving.GetComponent<MoveMap>().dontGo == 0 && thisone != null){
-            thisone.GetComponent<MoveMap>().dontGo = 0;
+        if (mapa.GetComponent<MoveMap>().dontGo == 0 && mapa2 != null){
+            mapa2.GetComponent<MoveMap>().dontGo = 0;
         }
 
         if(Instantiated != null)
@@ -46,7 +46,7 @@ public class Swapper : MonoBehaviour
 
 
         // Spawns only while BasicMap's speed is nonzero.
-        if (moving.GetComponent<MoveMap>().speed != 0)
+        if (mapa.GetComponent<MoveMap>().speed != 0)
         {
             if (other.tag == "Player")
             {
