@@ -30,7 +30,7 @@ public class EnemyAI : MonoBehaviour
         // Start.
         if (xpos > playerpos && life > 0 && life != 0)
         {
-            SettoPlayer();
+            SetToPlayer();
         }
 
         if (Input.GetMouseButtonDown(0))
@@ -61,7 +61,7 @@ public class EnemyAI : MonoBehaviour
         }
     }
 
-    void SettoPlayer()
+    void SetToPlayer()
     {
         xpos -= 50f * mapa.GetComponent<MoveMap>().speed * Time.deltaTime;
         transform.position = new Vector3(xpos, 0.1f, zpos);
