@@ -15,7 +15,6 @@ public class Addforce : MonoBehaviour
     private GameObject mapa2;
     private GameObject spawn;
     private GameObject player;
-    private GameObject destroyer;
     private GameObject speedButt;
     private GameObject Donut;
     private GameObject CrashSound;
@@ -32,7 +31,6 @@ public class Addforce : MonoBehaviour
         mapa = GameObject.Find("BasicMap");
         spawn = GameObject.Find("Spawner");
         mapa2 = GameObject.Find("BasicMap(Clone)");
-        destroyer = GameObject.Find("DonutAnimation");
         speedButt = GameObject.Find("SpeedTemp");
         Donut = GameObject.Find("DonutAnimation");
         CrashSound = GameObject.Find("CrashSound");

@@ -37,7 +37,7 @@ public class MoveObst : MonoBehaviour
         if (DontGo != 0)
         {
             // The obstacle copies BasicMap's per-frame speed so it scrolls with the road.
-            speed = GameObject.Find("BasicMap").GetComponent<MoveMap>().speed;
+            speed = mapa.GetComponent<MoveMap>().speed;
         }
         
     }
